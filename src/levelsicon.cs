@@ -1,0 +1,31 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class levelsicon : MonoBehaviour
+{
+	public levelsicon()
+	{
+	}
+
+	/// <summary>
+	/// Shows "-&gt;" while the first page is up, pointing to the next page, and "&lt;-" on the
+	/// second.
+	/// </summary>
+	public virtual void Update()
+	{
+		bool flag = true;
+		if (levelnumbers.stage1 == flag)
+		{
+			((TextMesh)this.GetComponent(typeof(TextMesh))).text = "->";
+		}
+		else if (!levelnumbers.stage1)
+		{
+			((TextMesh)this.GetComponent(typeof(TextMesh))).text = "<-";
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}

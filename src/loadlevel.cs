@@ -1,0 +1,72 @@
+using System;
+using System.Runtime.CompilerServices;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+/// <summary>
+/// Loads the scene named after this object plus a suffix for reverse, night and multiplayer
+/// choices.
+/// </summary>
+[Serializable]
+public class loadlevel : MonoBehaviour
+{
+	public loadlevel()
+	{
+	}
+
+	public virtual void OnMouseDown()
+	{
+		bool flag = true;
+		// Every matching check issues its own load request in order, with the most specific
+		// combination last. For example, reverse plus night requests "reverse", then "night", then
+		// "reversenight".
+		if (!reverseselect.reverse)
+		{
+			Application.LoadLevel(this.gameObject.name);
+			this.audio.Play();
+		}
+		if (reverseselect.reverse == flag)
+		{
+			// Scene names must exist exactly as the object name joined with each suffix, such as
+			// "level3reverse".
+			Application.LoadLevel(RuntimeServices.op_Addition(this.gameObject.name, "reverse"));
+			this.audio.Play();
+		}
+		if (timeselect.night == flag && !reverseselect.reverse)
+		{
+			Application.LoadLevel(RuntimeServices.op_Addition(this.gameObject.name, "night"));
+			this.audio.Play();
+		}
+		if (timeselect.night == flag && reverseselect.reverse == flag)
+		{
+			Application.LoadLevel(RuntimeServices.op_Addition(this.gameObject.name, "reversenight"));
+			this.audio.Play();
+		}
+		// The multiplayer checks come after the others, so they take precedence in the request
+		// order.
+		if (playersselect.multiplayer == flag)
+		{
+			Application.LoadLevel(RuntimeServices.op_Addition(this.gameObject.name, "multiplayer"));
+			this.audio.Play();
+		}
+		if (playersselect.multiplayer == flag && reverseselect.reverse == flag)
+		{
+			Application.LoadLevel(RuntimeServices.op_Addition(this.gameObject.name, "reversemultiplayer"));
+			this.audio.Play();
+		}
+		if (playersselect.multiplayer == flag && timeselect.night == flag)
+		{
+			Application.LoadLevel(RuntimeServices.op_Addition(this.gameObject.name, "nightmultiplayer"));
+			this.audio.Play();
+		}
+		if (playersselect.multiplayer == flag && timeselect.night == flag && reverseselect.reverse == flag)
+		{
+			Application.LoadLevel(RuntimeServices.op_Addition(this.gameObject.name, "reversenightmultiplayer"));
+			this.audio.Play();
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}
