@@ -25,6 +25,17 @@ public class countdownmultiplayer : MonoBehaviour
 	}
 
 	/// <summary>
+	/// The server sends Startrace to all once a frame until the countdown is over.
+	/// </summary>
+	public virtual void Update()
+	{
+		if (Network.peerType == NetworkPeerType.Server)
+		{
+			this.networkView.RPC("Startrace", RPCMode.All);
+		}
+	}
+
+	/// <summary>
 	/// Each call advances the countdown by one frame's deltaTime, so it only counts while called
 	/// repeatedly.
 	/// </summary>
@@ -56,9 +67,9 @@ public class countdownmultiplayer : MonoBehaviour
 		}
 		if (!(this.countdown > 0))
 		{
-			// Releases carcontrol.go, not carcontrolmultiplayer.go, then destroys this component
-			// so later calls find no receiver.
-			carcontrol.go = true;
+			// Releases the multiplayer cars, then destroys this component so later calls find no
+			// receiver.
+			carcontrolmultiplayer.go = true;
 			this.counter.guiText.enabled = false;
 			UnityEngine.Object.Destroy(this);
 		}
