@@ -82,15 +82,16 @@ namespace UnityEngine
 		/// </summary>
 		static void Physics()
 		{
+			Collider[] triggers = Engine.scene.Where(o => o.active).Select(o => o.GetComponent<Collider>()).Where(c => c != null && c.isTrigger).ToArray();
 			foreach (GameObject body in Engine.scene.Where(o => o.active && o.rigidbody != null).ToArray())
 			{
 				Rigidbody rigidbody = body.rigidbody;
 				Vector3 from = body.transform.position;
 				rigidbody.velocity = rigidbody.velocity * (1 - rigidbody.drag * Engine.step);
 				body.transform.position = from + rigidbody.velocity * Engine.step;
-				foreach (Collider box in Engine.scene.Where(o => o.active).Select(o => o.GetComponent<Collider>()).ToArray())
+				foreach (Collider box in triggers)
 				{
-					if (box != null && box.isTrigger && !box.Holds(from) && box.Holds(body.transform.position))
+					if (!box.Holds(from) && box.Holds(body.transform.position))
 					{
 						box.gameObject.SendMessage("OnTriggerEnter", body.GetComponent<Collider>());
 					}
