@@ -229,7 +229,8 @@ public class levelnumbers : MonoBehaviour
 		this.icon16 = GameObject.Find("16");
 		this.icon17 = GameObject.Find("17");
 		this.icon18 = GameObject.Find("18");
-		// Always opens on the first page, whatever stage1 currently holds.
+		// Always opens on the first page, and stage1 says so for the arrow and the next tap.
+		levelnumbers.stage1 = true;
 		this.level1.active = true;
 		this.level2.active = true;
 		this.level3.active = true;

@@ -180,6 +180,10 @@ public class JobTests
 		Assert.Equal("->", arrow());
 		Assert.NotNull(GameObject.Find("level9") ?? GameObject.Find("1"));
 		Assert.Null(GameObject.Find("level10") ?? GameObject.Find("18"));
+		Run("click levels", "click level12", "tap pause", "tap menu", "wait 0.02");
+		Assert.Equal("->", arrow());
+		Run("click levels");
+		Assert.NotNull(GameObject.Find("level18"));
 	}
 
 	[Theory]
