@@ -1,6 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 /// <summary>
@@ -29,39 +27,39 @@ public class loadlevel : MonoBehaviour
 		{
 			// Scene names must exist exactly as the object name joined with each suffix, such as
 			// "level3reverse".
-			Application.LoadLevel(RuntimeServices.op_Addition(this.gameObject.name, "reverse"));
+			Application.LoadLevel(this.gameObject.name + "reverse");
 			this.audio.Play();
 		}
 		if (timeselect.night == flag && !reverseselect.reverse)
 		{
-			Application.LoadLevel(RuntimeServices.op_Addition(this.gameObject.name, "night"));
+			Application.LoadLevel(this.gameObject.name + "night");
 			this.audio.Play();
 		}
 		if (timeselect.night == flag && reverseselect.reverse == flag)
 		{
-			Application.LoadLevel(RuntimeServices.op_Addition(this.gameObject.name, "reversenight"));
+			Application.LoadLevel(this.gameObject.name + "reversenight");
 			this.audio.Play();
 		}
 		// The multiplayer checks come after the others, so they take precedence in the request
 		// order.
 		if (playersselect.multiplayer == flag)
 		{
-			Application.LoadLevel(RuntimeServices.op_Addition(this.gameObject.name, "multiplayer"));
+			Application.LoadLevel(this.gameObject.name + "multiplayer");
 			this.audio.Play();
 		}
 		if (playersselect.multiplayer == flag && reverseselect.reverse == flag)
 		{
-			Application.LoadLevel(RuntimeServices.op_Addition(this.gameObject.name, "reversemultiplayer"));
+			Application.LoadLevel(this.gameObject.name + "reversemultiplayer");
 			this.audio.Play();
 		}
 		if (playersselect.multiplayer == flag && timeselect.night == flag)
 		{
-			Application.LoadLevel(RuntimeServices.op_Addition(this.gameObject.name, "nightmultiplayer"));
+			Application.LoadLevel(this.gameObject.name + "nightmultiplayer");
 			this.audio.Play();
 		}
 		if (playersselect.multiplayer == flag && timeselect.night == flag && reverseselect.reverse == flag)
 		{
-			Application.LoadLevel(RuntimeServices.op_Addition(this.gameObject.name, "reversenightmultiplayer"));
+			Application.LoadLevel(this.gameObject.name + "reversenightmultiplayer");
 			this.audio.Play();
 		}
 	}
