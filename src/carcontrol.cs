@@ -58,7 +58,6 @@ using UnityEngine;
 
 	public virtual void FixedUpdate()
 	{
-		bool flag = true;
 		// Inside FixedUpdate, deltaTime is the fixed step. At 0.02 s a full turn of 150 gives 3
 		// degrees per step.
 		float num = this.turndirection * this.turnspeed;
@@ -71,7 +70,7 @@ using UnityEngine;
 		this.rigidbody.drag = num2;
 		// Reapplied every step so the car can only yaw and never tips over.
 		this.rigidbody.constraints = RigidbodyConstraints.FreezeRotationX | RigidbodyConstraints.FreezeRotationZ;
-		if (carcontrol.go == flag)
+		if (carcontrol.go)
 		{
 			this.rigidbody.AddRelativeForce(0f, 0f, 20f);
 		}
@@ -85,14 +84,13 @@ using UnityEngine;
 
 	public virtual void Update()
 	{
-		bool flag = true;
 		int touchCount = Input.touchCount;
 		for (int i = 0; i < touchCount; i++)
 		{
 			Touch touch = Input.GetTouch(i);
 			// A turn holds only while a finger rests still on the arrow. A lifted finger anywhere
 			// resets the turn.
-			if (touch.phase == TouchPhase.Stationary && this.leftbutton.HitTest(touch.position) && carcontrol.go == flag)
+			if (touch.phase == TouchPhase.Stationary && this.leftbutton.HitTest(touch.position) && carcontrol.go)
 			{
 				this.turndirection = -1;
 			}
@@ -100,7 +98,7 @@ using UnityEngine;
 			{
 				this.turndirection = 0;
 			}
-			if (touch.phase == TouchPhase.Stationary && this.rightbutton.HitTest(touch.position) && carcontrol.go == flag)
+			if (touch.phase == TouchPhase.Stationary && this.rightbutton.HitTest(touch.position) && carcontrol.go)
 			{
 				this.turndirection = 1;
 			}

@@ -46,9 +46,8 @@ using UnityEngine;
 
 	public virtual void FixedUpdate()
 	{
-		bool flag = true;
 		// Other peers' cars are not pushed here, so their motion comes only from network sync.
-		if (carcontrolmultiplayer.go == flag && this.networkView.isMine)
+		if (carcontrolmultiplayer.go && this.networkView.isMine)
 		{
 			this.rigidbody.AddRelativeForce(0f, 0f, 20f);
 		}
@@ -69,7 +68,6 @@ using UnityEngine;
 
 	public virtual void Update()
 	{
-		bool flag = true;
 		
 
 		int i = 0;
@@ -80,7 +78,7 @@ using UnityEngine;
 			{
 				// Unlike carcontrol, releasing resets the turn only when the finger lifts over the
 				// same arrow.
-				if (touches1[i].phase == TouchPhase.Stationary && this.leftbutton.HitTest(touches1[i].position) && carcontrolmultiplayer.go == flag)
+				if (touches1[i].phase == TouchPhase.Stationary && this.leftbutton.HitTest(touches1[i].position) && carcontrolmultiplayer.go)
 				{
 					this.turndirection = -1;
 				}
@@ -97,7 +95,7 @@ using UnityEngine;
 		{
 			if (this.networkView.isMine)
 			{
-				if (touches2[j].phase == TouchPhase.Stationary && this.rightbutton.HitTest(touches2[j].position) && carcontrolmultiplayer.go == flag)
+				if (touches2[j].phase == TouchPhase.Stationary && this.rightbutton.HitTest(touches2[j].position) && carcontrolmultiplayer.go)
 				{
 					this.turndirection = 1;
 				}

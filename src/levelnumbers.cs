@@ -101,9 +101,8 @@ public class levelnumbers : MonoBehaviour
 	/// </summary>
 	public virtual void OnMouseDown()
 	{
-		bool flag = true;
 		// The two branches are exact mirrors. Adding a level means updating both, plus Awake.
-		if (levelnumbers.stage1 == flag)
+		if (levelnumbers.stage1)
 		{
 			levelnumbers.stage1 = false;
 			this.audio.Play();

@@ -14,8 +14,7 @@ public class levelsicon : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		bool flag = true;
-		if (levelnumbers.stage1 == flag)
+		if (levelnumbers.stage1)
 		{
 			((TextMesh)this.GetComponent(typeof(TextMesh))).text = "->";
 		}

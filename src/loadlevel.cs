@@ -14,7 +14,6 @@ public class loadlevel : MonoBehaviour
 
 	public virtual void OnMouseDown()
 	{
-		bool flag = true;
 		// Every matching check issues its own load request in order, with the most specific
 		// combination last. For example, reverse plus night requests "reverse", then "night", then
 		// "reversenight".
@@ -23,41 +22,41 @@ public class loadlevel : MonoBehaviour
 			Application.LoadLevel(this.gameObject.name);
 			this.audio.Play();
 		}
-		if (reverseselect.reverse == flag)
+		if (reverseselect.reverse)
 		{
 			// Scene names must exist exactly as the object name joined with each suffix, such as
 			// "level3reverse".
 			Application.LoadLevel(this.gameObject.name + "reverse");
 			this.audio.Play();
 		}
-		if (timeselect.night == flag && !reverseselect.reverse)
+		if (timeselect.night && !reverseselect.reverse)
 		{
 			Application.LoadLevel(this.gameObject.name + "night");
 			this.audio.Play();
 		}
-		if (timeselect.night == flag && reverseselect.reverse == flag)
+		if (timeselect.night && reverseselect.reverse)
 		{
 			Application.LoadLevel(this.gameObject.name + "reversenight");
 			this.audio.Play();
 		}
 		// The multiplayer checks come after the others, so they take precedence in the request
 		// order.
-		if (playersselect.multiplayer == flag)
+		if (playersselect.multiplayer)
 		{
 			Application.LoadLevel(this.gameObject.name + "multiplayer");
 			this.audio.Play();
 		}
-		if (playersselect.multiplayer == flag && reverseselect.reverse == flag)
+		if (playersselect.multiplayer && reverseselect.reverse)
 		{
 			Application.LoadLevel(this.gameObject.name + "reversemultiplayer");
 			this.audio.Play();
 		}
-		if (playersselect.multiplayer == flag && timeselect.night == flag)
+		if (playersselect.multiplayer && timeselect.night)
 		{
 			Application.LoadLevel(this.gameObject.name + "nightmultiplayer");
 			this.audio.Play();
 		}
-		if (playersselect.multiplayer == flag && timeselect.night == flag && reverseselect.reverse == flag)
+		if (playersselect.multiplayer && timeselect.night && reverseselect.reverse)
 		{
 			Application.LoadLevel(this.gameObject.name + "reversenightmultiplayer");
 			this.audio.Play();
