@@ -60,14 +60,10 @@ using UnityEngine;
 	{
 		// Inside FixedUpdate, deltaTime is the fixed step. At 0.02 s a full turn of 150 gives 3
 		// degrees per step.
-		float num = this.turndirection * this.turnspeed;
+		this.transform.Rotate(0f, this.turndirection * this.turnspeed * Time.deltaTime, 0f);
 		// Braking is applied as drag rather than force. With 50 × 0.02 the drag is 1 while braking
 		// and 0 otherwise.
-		float num2 = this.brakeson * this.brake;
-		num = num * Time.deltaTime;
-		num2 = num2 * Time.deltaTime;
-		this.transform.Rotate(0f, num, 0f);
-		this.rigidbody.drag = num2;
+		this.rigidbody.drag = this.brakeson * this.brake * Time.deltaTime;
 		// Reapplied every step so the car can only yaw and never tips over.
 		this.rigidbody.constraints = RigidbodyConstraints.FreezeRotationX | RigidbodyConstraints.FreezeRotationZ;
 		if (carcontrol.go)

@@ -57,12 +57,8 @@ using UnityEngine;
 		}
 		// Same steering and drag math as carcontrol: turndirection × 150 × step degrees, and 50 ×
 		// step drag while braking.
-		float num = this.turndirection * this.turnspeed;
-		float num2 = this.brakeson * this.brake;
-		num = num * Time.deltaTime;
-		num2 = num2 * Time.deltaTime;
-		this.transform.Rotate(0f, num, 0f);
-		this.rigidbody.drag = num2;
+		this.transform.Rotate(0f, this.turndirection * this.turnspeed * Time.deltaTime, 0f);
+		this.rigidbody.drag = this.brakeson * this.brake * Time.deltaTime;
 		this.rigidbody.constraints = RigidbodyConstraints.FreezeRotationX | RigidbodyConstraints.FreezeRotationZ;
 	}
 
