@@ -64,11 +64,8 @@ using UnityEngine;
 
 	public virtual void Update()
 	{
-		
-
-		int i = 0;
-	Touch[] touches1 = Input.touches;
-	for (int num = ((System.Array)touches1).Length; i < num; i++)
+		Touch[] touches1 = Input.touches;
+		for (int i = 0; i < touches1.Length; i++)
 		{
 			if (this.networkView.isMine)
 			{
@@ -84,10 +81,8 @@ using UnityEngine;
 				}
 			}
 		}
-		int j = 0;
-
 		Touch[] touches2 = Input.touches;
-		for (int num=((System.Array)touches2).Length;j<num;j++)
+		for (int j = 0; j < touches2.Length; j++)
 		{
 			if (this.networkView.isMine)
 			{
@@ -101,9 +96,8 @@ using UnityEngine;
 				}
 			}
 		}
-		int k = 0;
 		Touch[] touches3 = Input.touches;
-		for (int num = ((System.Array)touches3).Length; k < num; k++)
+		for (int k = 0; k < touches3.Length; k++)
 		{
 			if (this.networkView.isMine)
 			{
