@@ -35,8 +35,7 @@ public class carsounds : MonoBehaviour
 	{
 		// Pitch = speed / 15. For example, 30 gives 2, and 0 is clamped up to 0.1 so the engine
 		// never goes silent.
-		float num = this.rigidbody.velocity.magnitude / this.audioClipSpeed;
-		this.motor.pitch = Mathf.Clamp(num, 0.1f, 5f);
+		this.motor.pitch = Mathf.Clamp(this.rigidbody.velocity.magnitude / this.audioClipSpeed, 0.1f, 5f);
 		this.speed = this.rigidbody.velocity.magnitude;
 		// The chime is on at 15 or above and off below it.
 		if (!(this.speed < 15))
