@@ -39,10 +39,6 @@ using UnityEngine;
 		this.brake = 50;
 	}
 
-	static carcontrol()
-	{
-	}
-
 	public virtual void Awake()
 	{
 		this.leftbutton = GameObject.Find("arrowleft").guiTexture;

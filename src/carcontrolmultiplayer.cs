@@ -32,10 +32,6 @@ using UnityEngine;
 		this.brake = 50;
 	}
 
-	static carcontrolmultiplayer()
-	{
-	}
-
 	public virtual void Awake()
 	{
 		this.leftbutton = GameObject.Find("arrowleft").guiTexture;

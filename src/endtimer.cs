@@ -17,14 +17,6 @@ using UnityEngine;
 	[NonSerialized]
 	public static bool checkpoint;
 
-	public endtimer()
-	{
-	}
-
-	static endtimer()
-	{
-	}
-
 	public virtual void Awake()
 	{
 		this.menubutton = GameObject.Find("menu").guiTexture;

@@ -85,10 +85,6 @@ public class levelnumbers : MonoBehaviour
 	[NonSerialized]
 	public static bool stage1;
 
-	public levelnumbers()
-	{
-	}
-
 	static levelnumbers()
 	{
 		// The first page is shown when the type is first used.

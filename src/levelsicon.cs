@@ -4,10 +4,6 @@ using UnityEngine;
 [Serializable]
 public class levelsicon : MonoBehaviour
 {
-	public levelsicon()
-	{
-	}
-
 	/// <summary>
 	/// Shows "-&gt;" while the first page is up, pointing to the next page, and "&lt;-" on the
 	/// second.

@@ -8,10 +8,6 @@ using UnityEngine;
 [Serializable]
 public class loadlevel : MonoBehaviour
 {
-	public loadlevel()
-	{
-	}
-
 	public virtual void OnMouseDown()
 	{
 		// Every matching check issues its own load request in order, with the most specific
